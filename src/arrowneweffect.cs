@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class arrowneweffect : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Bobs 0.2 units down-left and back every 0.5 s, looping. z is set to 0.
+		iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3((gameObject.transform.position.x-0.2f),(gameObject.transform.position.y-0.2f),0),  "easeType", iTween.EaseType.easeOutSine, "time", 0.5f ,"loopType",iTween.LoopType.pingPong));
+
+	}
+
+}
