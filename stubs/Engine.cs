@@ -130,7 +130,7 @@ namespace UnityEngine
 			BoxCollider collider = go ? go.GetComponent<BoxCollider>() : null;
 			if (!collider || !collider.enabled)
 			{
-				Console.WriteLine("nothing to press: " + name + (go ? " has no enabled collider" : " is not in the scene"));
+				Console.WriteLine(go ? name + " has no enabled collider" : "no active object " + name);
 				return false;
 			}
 			Camera camera = Camera.main;

@@ -19,7 +19,16 @@ public static class Host
 				continue;
 			if (words[0] == "quit")
 				break;
-			if (!Run(words))
+			bool known;
+			try
+			{
+				known = Run(words);
+			}
+			catch (FormatException)
+			{
+				known = false;
+			}
+			if (!known)
 				Console.WriteLine("commands: wait SECONDS, press NAME, release NAME, tap NAME, drag NAME X Y, show NAME, load SCENE, add NAME SCRIPT, set NAME SCRIPT FIELD VALUE, quit");
 		}
 	}
@@ -105,7 +114,7 @@ public static class Host
 		GameObject go = GameObject.Find(name);
 		if (!go)
 		{
-			Console.WriteLine(name + " is not in the scene");
+			Console.WriteLine("no active object " + name);
 			return;
 		}
 		Transform t = go.transform;
