@@ -410,19 +410,18 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// Nothing is drawn here: a Play prints a line, a Stop does nothing.
+	/// </summary>
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-
 		public void Play()
 		{
-			isPlaying = true;
 			Console.WriteLine("particles: " + name);
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 	}
 
