@@ -231,7 +231,7 @@ public class HookSceneController : MonoBehaviour
 	}
 	public void endscene()
 	{	
-		iTween.MoveTo(GameObject.Find("truckbg"), iTween.Hash("y" , -5.06f ,"z",7f,"time",1f,"islocal",true,"easetype",iTween.EaseType.linear,"oncomplete","truckbgtrue","oncompletetarget",this.gameObject));	
+		iTween.MoveTo(GameObject.Find("truckbg"), iTween.Hash("y" , -5.06f ,"z",7f,"time",1f,"islocal",true,"easetype",iTween.EaseType.linear,"oncomplete","","oncompletetarget",this.gameObject));	
 		iTween.MoveTo (GameObject.Find ("next"), iTween.Hash ("x", 5.33660603f,"y", -1.80386698f,"time",1f, "easetype",iTween.EaseType.easeOutBounce,"oncomplete","nexteffect","oncompletetarget",this.gameObject));
 		
 		GameObject.Find("lastpar2").GetComponent<ParticleSystem>().Play();

@@ -34,8 +34,11 @@ public class SlideEffect : MonoBehaviour {
 		iTween.RotateTo(this.gameObject, iTween.Hash(axis, angle,"time",time,"speed",speed,"onComplete","rotateDone"
 		                                             ,"onCompleteTarget",this.gameObject));
 		
-		// Lets the tween run for the given time before this component removes itself.
+		// Lets the tween run for the given time, and on until rotateDone, as a given speed overrides
+		// the time, before this component removes itself.
 		yield return new WaitForSeconds(time);
+		while(!isSlideEffectDone)
+			yield return null;
 
 		Destroy(gameObject.GetComponent<SlideEffect>());
 	}

@@ -71,7 +71,7 @@ public class TruckRaceController : MonoBehaviour
 
 	void Update ()
 	{
-		Screen.orientation = ScreenOrientation.LandscapeRight;
+		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		// checktruck makes this block run only once. The truck is moved away, but its x stays at
 		// or past 12.
 		if(GameObject.Find ("newtruck").transform.localPosition.x >= 12.00f && !checktruck)

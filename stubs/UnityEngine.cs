@@ -371,8 +371,7 @@ namespace UnityEngine
 
 	public enum ScreenOrientation
 	{
-		LandscapeLeft,
-		LandscapeRight
+		LandscapeLeft
 	}
 
 	public static class Screen

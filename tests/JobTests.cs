@@ -120,6 +120,8 @@ public class JobTests
 		Play.Hold("truckright", 10.5f);
 		Play.Wait(1.5f);
 		Assert.Equal(100f, Play.At("newtruck").x);
+		Assert.False(Play.Enabled("truckright"));
+		Assert.Null(Play.Find("mask"));
 		Assert.NotNull(Play.Find("next").GetComponent<LeftArrowEffect>());
 		Assert.Equal(1, Play.Count("SendMessage weldingmovein has no receiver on Scene5"));
 		Play.Tap("next");
