@@ -62,7 +62,7 @@ public class TruckSceneController : MonoBehaviour
 		GameObject.Find("truckbtn").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
 		iTween.Stop(GameObject.Find("tyre1"));
 		iTween.Stop(GameObject.Find("tyre2"));
-        GameObject.Find("random" + (int)Random.Range(1, 15)).GetComponent<AudioSource>().Play();
+        GameObject.Find("random" + Random.Range(1, 15)).GetComponent<AudioSource>().Play();
 		GameObject.Find ("trucksound").GetComponent<AudioSource> ().Stop ();
 	}
 
@@ -131,7 +131,7 @@ public class TruckSceneController : MonoBehaviour
 		iTween.Stop(GameObject.Find("tyre1"));
 		iTween.Stop(GameObject.Find("tyre2"));
         GameObject.Find("trucksound").GetComponent<AudioSource>().Stop();
-        GameObject.Find("random" + (int)Random.Range(1, 15)).GetComponent<AudioSource>().Play();
+        GameObject.Find("random" + Random.Range(1, 15)).GetComponent<AudioSource>().Play();
 	}
 
 	public void showad(){

@@ -72,7 +72,7 @@ public class WeldingSceneController : MonoBehaviour
 
         // Random.Range with int arguments excludes the upper bound, so this plays one of random1
         // to random14.
-        GameObject.Find("random" + (int) Random.Range(1, 15)).GetComponent<AudioSource>().Play();
+        GameObject.Find("random" + Random.Range(1, 15)).GetComponent<AudioSource>().Play();
     }
 
     void btnfalse()
@@ -186,7 +186,7 @@ public class WeldingSceneController : MonoBehaviour
 						    "easetype", iTween.EaseType.linear,
 						    "oncomplete", "",
 						    "oncompletetarget", gameObject));
-            GameObject.Find("random" + (int)Random.Range(1, 15)).GetComponent<AudioSource>().Play();
+            GameObject.Find("random" + Random.Range(1, 15)).GetComponent<AudioSource>().Play();
 	    }
     }
 
@@ -232,7 +232,7 @@ public class WeldingSceneController : MonoBehaviour
     void cameramoveback()
     {
         endscene();
-        GameObject.Find("random" + (int)Random.Range(1, 15)).GetComponent<AudioSource>().Play();
+        GameObject.Find("random" + Random.Range(1, 15)).GetComponent<AudioSource>().Play();
         cameramove = false;
     }
 
@@ -251,7 +251,7 @@ public class WeldingSceneController : MonoBehaviour
         // Turning the collider on lets the player touch the part, which should lead to
         // weldingstart.
         GameObject.Find("weldingobj").GetComponent<BoxCollider>().enabled = true;
-        GameObject.Find("random" + (int)Random.Range(1, 15)).GetComponent<AudioSource>().Play();
+        GameObject.Find("random" + Random.Range(1, 15)).GetComponent<AudioSource>().Play();
     }
 
     /// <summary>
@@ -270,7 +270,7 @@ public class WeldingSceneController : MonoBehaviour
         GameObject.Find("Flare").GetComponent<ParticleSystem>().Stop();
         GameObject.Find("weldingsound").GetComponent<AudioSource>().Stop();
         weldingmovein();
-        GameObject.Find("random" + (int)Random.Range(1, 15)).GetComponent<AudioSource>().Play();
+        GameObject.Find("random" + Random.Range(1, 15)).GetComponent<AudioSource>().Play();
     }
 
     public void endscene()
@@ -376,7 +376,7 @@ public class WeldingSceneController : MonoBehaviour
 								"islocal",true,
 								"easetype",iTween.EaseType.easeOutBounce));
                             
-                            GameObject.Find("random" + (int)Random.Range(1, 15)).GetComponent<AudioSource>().Play();
+                            GameObject.Find("random" + Random.Range(1, 15)).GetComponent<AudioSource>().Play();
 							btnfalse();
 							resethuk1();
 							// Set last; this blocks another hit until hukmovein runs after the
