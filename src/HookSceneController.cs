@@ -311,13 +311,11 @@ public class HookSceneController : MonoBehaviour
 								// Finds still see it; check=true set below blocks the next match.
 								GameObject.Find ("item" + i).transform.localPosition = new Vector2(200,200);
 								GameObject.Find ("hint"+i).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f,1f);
-								// Despite the names, linktempx is the hint's resting y and
-								// linktempy is 0.3 above it. The hint is lifted, then bounces back
-								// to its resting y.
-								float linktempx = GameObject.Find ("hint" + i).transform.localPosition.y;
-								float linktempy = linktempx+0.3f;
-								GameObject.Find ("hint"+i).transform.localPosition = new Vector3 (GameObject.Find ("hint"+i).transform.localPosition.x,linktempy,-1);
-								iTween.MoveTo(GameObject.Find("hint"+i),iTween.Hash("y", linktempx ,"time",0.5f,"delay",0.1f,"islocal",true,"easetype",iTween.EaseType.easeOutBounce));
+								// The hint is lifted 0.3 above its resting y, then bounces back
+								// to it.
+								float hinty = GameObject.Find ("hint" + i).transform.localPosition.y;
+								GameObject.Find ("hint"+i).transform.localPosition = new Vector3 (GameObject.Find ("hint"+i).transform.localPosition.x,hinty+0.3f,-1);
+								iTween.MoveTo(GameObject.Find("hint"+i),iTween.Hash("y", hinty ,"time",0.5f,"delay",0.1f,"islocal",true,"easetype",iTween.EaseType.easeOutBounce));
 								GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
 								btnfalse();
 								resethuk1();

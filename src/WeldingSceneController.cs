@@ -366,11 +366,10 @@ public class WeldingSceneController : MonoBehaviour
 
 							// The hint is raised 0.5 units and then bounces back down to where it
 							// was, for example y 1.0 starts at 1.5.
-							float temp = GameObject.Find("hint"+a).transform.localPosition.y;
-							float temp2 = temp + 0.5f;
-							GameObject.Find("hint"+a).transform.localPosition = new Vector3(GameObject.Find("hint"+a).transform.localPosition.x,temp2,-1);
+							float hinty = GameObject.Find("hint"+a).transform.localPosition.y;
+							GameObject.Find("hint"+a).transform.localPosition = new Vector3(GameObject.Find("hint"+a).transform.localPosition.x,hinty + 0.5f,-1);
 							iTween.MoveTo(GameObject.Find("hint"+a), iTween.Hash(		
-								"y",temp,
+								"y",hinty,
 								"time",0.7f,
 								"delay",0.1f,
 								"islocal",true,
